@@ -310,6 +310,8 @@ public class GuiManager : MonoBehaviour {
 		resetCount ++;
 		resetBool = true;
 		failBool = false;
+		// Update queued FailPanelActive on every frame of the crash; those would show FailPanel again.
+		CancelInvoke ("FailPanelActive");
 		// This deducts without checking the balance; the Update gate only shows ResetBtn when
 		// Score is at least 150.
 		PlayerPrefs.SetInt ("Score", PlayerPrefs.GetInt ("Score") - 150);

@@ -13,6 +13,10 @@ public class videoScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	}
+	// The plug-in outlives the scene, so a handler left behind would pay each reward again.
+	void OnDestroy () {
+    admob.Admob.Instance().rewardedVideoEventHandler -= onRewardedVideoEvent;
+	}
     public void VideoForcash()
     {
      // Video_Options 1 lets the completion callbacks grant coins; nothing here resets it.
