@@ -17,6 +17,18 @@ public class Motorcycle_Controller : MonoBehaviour {
 			left = Input.acceleration.x < -tiltDeadZone;
 			leftORright = right || left;
 		}
+		// The rider leans back for left and forward for right, once the countdown allows it.
+		if (leftORright && levelManager.leftRight)
+		{
+			if (left)
+			{
+				body.Rotate (Vector3.forward * leanSpeed * Time.deltaTime);
+			}
+			if (right)
+			{
+				body.Rotate (Vector3.back * leanSpeed * Time.deltaTime);
+			}
+		}
 		// The wheels stay kinematic until the countdown ends (GuiManager.BikeNotReady).
 		if (rearWheel.isKinematic)
 		{
@@ -33,16 +45,5 @@ public class Motorcycle_Controller : MonoBehaviour {
 		}
 		// The rear wheel rolls the bike forward.
 		transform.position += Vector3.right * (-rearWheel.angularVelocity.z * wheelRadius * Time.deltaTime);
-		if (leftORright && levelManager.leftRight)
-		{
-			if (left)
-			{
-				body.Rotate (Vector3.forward * leanSpeed * Time.deltaTime);
-			}
-			if (right)
-			{
-				body.Rotate (Vector3.back * leanSpeed * Time.deltaTime);
-			}
-		}
 	}
 }
