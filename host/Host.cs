@@ -76,6 +76,12 @@ public static class Host
 					Console.WriteLine(File.ReadAllText(PlayerPrefs.path).TrimEnd());
 				break;
 			default:
+				string stopped = Stopped(words);
+				if (stopped != null)
+				{
+					Console.WriteLine("refused " + words[0] + ": " + stopped);
+					break;
+				}
 				string[] call = words[0].Split('.');
 				MonoBehaviour script = SceneManager.objects.SelectMany(o => o.components).OfType<MonoBehaviour>()
 					.First(s => s.GetType().Name == call[0] && s.GetType().GetMethod(call[1]) != null);
@@ -84,6 +90,18 @@ public static class Host
 		}
 		for (int i = 0; i < frames; i++)
 			SceneManager.Frame();
+	}
+
+	/// <summary>
+	/// Why the scene's layout stops a tap, else null: a stage's button lies under its lock, play
+	/// under the unbought bike's lockbtn, and ResetBtn is tapped only while shown.
+	/// </summary>
+	static string Stopped(string[] words)
+	{
+		string cover = words[0] == "levelselection.Levelnum" ? "lock" + words[1] : words[0] == "BikeSelection.play" ? "lockbtn" : null;
+		if (SceneManager.objects.Any(o => o.name == cover && o.activeSelf))
+			return cover + " shown";
+		return words[0] == "GuiManager.Reset" && !Find("ResetBtn").activeSelf ? "ResetBtn hidden" : null;
 	}
 
 	/// <summary>An object by name, or by PARENT/NAME where two share a name.</summary>

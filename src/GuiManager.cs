@@ -169,6 +169,8 @@ public class GuiManager : MonoBehaviour {
 	}
 	public void Onresume()
 	{
+		// A resume within the 1.1 s would otherwise be undone by the pending pauseIt.
+		CancelInvoke ("pauseIt");
 		Time.timeScale = 1;
 		PausePanel.SetActive (false);
 		Admob.Instance ().removeBanner ("pause");
@@ -176,6 +178,7 @@ public class GuiManager : MonoBehaviour {
 	public void OnRestart()
 	{
 
+		CancelInvoke ("pauseIt");
 		StartCoroutine (RestartLevel ());
 		loadingPanel.SetActive (true);
 		// Timescale goes back to 1 so WaitForSeconds in the coroutine can finish.
