@@ -21,8 +21,7 @@ namespace admob
 	public class AdSize
 	{
 		public static readonly AdSize MediumRectangle = new AdSize(300, 250);
-		public readonly int width, height;
-		public AdSize(int width, int height) { this.width = width; this.height = height; }
+		public AdSize(int width, int height) { }
 	}
 
 	public class Admob
