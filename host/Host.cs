@@ -210,7 +210,7 @@ public static class Host
 		GameObject camera = Obj("Camera");
 		camera.transform.position = new Vector3(0, 2, -10);
 		string ridden = Bikes[Math.Max(PlayerPrefs.GetInt("BikeNum"), 1) - 1][5];
-		camera.AddComponent<CameraFollow2D>().target = SceneManager.objects.First(o => o.name == ridden).transform;
+		camera.AddComponent<CameraFollow2D>().target = Find(ridden).transform;
 		GameObject fireworks = Obj("Fireworks");
 		fireworks.AddComponent<AudioSource>().enabled = false;
 		Fill(fireworks.AddComponent<patakhaScript>());
