@@ -55,10 +55,13 @@ public class videoScript : MonoBehaviour {
     if  (PlayerPrefs.GetInt("Video_Options") == 1)
   {
    PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+300);
-     // Reloaded only after a reward with Video_Options 1.
+     // Reloaded after a reward with Video_Options 1, and on close below.
      a.loadRewardedVideo("YOUR_ADMOB_REWARDED_ID"); //preload for the next reward ad
   }
  }
+ // A video closed without its reward needs the next one loaded too.
+ else if(eventName == admob.AdmobEvent.onAdClosed)
+   a.loadRewardedVideo("YOUR_ADMOB_REWARDED_ID");
  }
  private void HandleShowResult(ShowResult result) {
      switch(result) {

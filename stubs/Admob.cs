@@ -10,6 +10,7 @@ namespace admob
 	public class AdmobEvent
 	{
 		public const string onRewarded = "onRewarded";
+		public const string onAdClosed = "onAdClosed";
 	}
 
 	public class AdPosition
@@ -53,6 +54,7 @@ namespace admob
 			rewardedLoaded = false;
 			Console.WriteLine("ad admob rewarded video shown");
 			rewardedVideoEventHandler?.Invoke(AdmobEvent.onRewarded, "");
+			rewardedVideoEventHandler?.Invoke(AdmobEvent.onAdClosed, "");
 		}
 		public void showBannerRelative(AdSize size, int position, int marginY, string name)
 		{
