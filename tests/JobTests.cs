@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -69,6 +70,8 @@ public class JobTests
 		Console.SetOut(output);
 		Time.timeScale = 1;
 		Input.acceleration = Vector3.zero;
+		// Each row is a fresh launch: the ad plug-in keeps no banner or handler from another row.
+		typeof(admob.Admob).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Host.Start();
 		foreach (string command in commands.Split(';'))
 			Host.Command(command);
