@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: builds the scenes as ../shared/JOBS.md lays them out, loads MainMenu and runs one
-/// frame after each typed command (50 frames to a second of game time).
+/// The start: builds the game's three scenes, loads MainMenu and runs one frame after each typed
+/// command (50 frames to a second of game time).
 /// </summary>
 public static class Host
 {
