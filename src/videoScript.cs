@@ -55,13 +55,11 @@ public class videoScript : MonoBehaviour {
     if  (PlayerPrefs.GetInt("Video_Options") == 1)
   {
    PlayerPrefs.SetInt("Score",PlayerPrefs.GetInt("Score")+300);
-     // Reloaded after a reward with Video_Options 1, and on close below.
-     a.loadRewardedVideo("YOUR_ADMOB_REWARDED_ID"); //preload for the next reward ad
   }
  }
- // A video closed without its reward needs the next one loaded too.
+ // Every video closes, rewarded or not, so the next one is loaded once, here.
  else if(eventName == admob.AdmobEvent.onAdClosed)
-   a.loadRewardedVideo("YOUR_ADMOB_REWARDED_ID");
+     a.loadRewardedVideo("YOUR_ADMOB_REWARDED_ID"); //preload for the next reward ad
  }
  private void HandleShowResult(ShowResult result) {
      switch(result) {
